@@ -1,0 +1,93 @@
+using System;
+using System.ComponentModel;
+using System.CodeDom.Compiler;
+using System.Diagnostics;
+using System.Xml.Serialization;
+using System.Xml.Schema;
+
+namespace Pic3DExporter {
+	[GeneratedCodeAttribute("xsd", "4.8.3928.0")]
+	[System.SerializableAttribute()]
+	[DebuggerStepThroughAttribute()]
+	[DesignerCategoryAttribute("code")]
+	[XmlTypeAttribute(Namespace="http://www.dorrevio.com/Pic3DExporter")]
+	public class Task_DES3_TO_STL : TaskBase {
+		
+		private int assemblyIdField;
+		
+		private float defaultTimeField;
+		
+		private int freezedAtStepField;
+		
+		public override string Name {
+			get {
+				return "Converting 3D model to STL file";
+			}
+		}
+		
+		public override bool ProcessSpecific(Job job) {
+			
+			if (this.Inputs.Length < 1) {
+				throw new Exception("Missing input...");
+			}
+
+			if (this.Outputs.Length < 1) {
+				throw new Exception("Missing output...");
+			}
+
+			var inputPath = job.PathString(this.Inputs[0].pathID);
+
+			var outputPath = job.PathString(this.Outputs[0].pathID);
+
+			var arguments =
+				"-i \"" + inputPath + "\" -a \"" + this.assemblyId + "\" -o \"" + outputPath + "\" -t \"" + this.defaultTime.ToString(System.Globalization.NumberFormatInfo.InvariantInfo);
+			
+			if (-1 != this.freezedAtStep) {
+				arguments += "\" -f \"" + this.freezedAtStep.ToString(System.Globalization.NumberFormatInfo.InvariantInfo) + "\"";
+			}
+
+			return Helpers.ExecuteLocal(
+				"Pic3DToSTL.exe",
+				arguments,
+				job.Verbose);
+			
+		}
+		
+		public Task_DES3_TO_STL() {
+			this.defaultTimeField = ((float)(1));
+			this.freezedAtStepField = -1;
+		}
+		
+		[XmlAttributeAttribute()]
+		public int assemblyId {
+			get {
+				return this.assemblyIdField;
+			}
+			set {
+				this.assemblyIdField = value;
+			}
+		}
+		
+		[XmlAttributeAttribute()]
+		[DefaultValueAttribute(typeof(float), "1")]
+		public float defaultTime {
+			get {
+				return this.defaultTimeField;
+			}
+			set {
+				this.defaultTimeField = value;
+			}
+		}
+		
+		[XmlAttributeAttribute()]
+		[DefaultValueAttribute(-1)]
+		public int freezedAtStep {
+			get {
+				return this.freezedAtStepField;
+			}
+			set {
+				this.freezedAtStepField = value;
+			}
+		}
+	}
+}
