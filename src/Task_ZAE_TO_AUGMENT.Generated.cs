@@ -68,7 +68,7 @@ namespace Pic3DExporter {
 					Console.WriteLine("Use the following persistent URL to share with collaborators/customers: ");
 					Console.WriteLine(viewerUrl);
 					Console.WriteLine("#######################################################################");
-					Process.Start("http://agmt.it/" + guid.ToString());
+					System.Diagnostics.Process.Start(new ProcessStartInfo("http://agmt.it/" + guid.ToString()) { UseShellExecute = true });
 				}
 			}
 			return true;

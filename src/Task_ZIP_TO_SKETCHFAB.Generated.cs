@@ -42,7 +42,7 @@ namespace Pic3DExporter {
 				if (modelOpenWebPage)
 				{
 					Console.WriteLine(String.Format("Viewer url = {0}", viewerUrl));
-					Process.Start(viewerUrl);
+					System.Diagnostics.Process.Start(new ProcessStartInfo(viewerUrl) { UseShellExecute = true });
 				}
 				return true;
 			}
