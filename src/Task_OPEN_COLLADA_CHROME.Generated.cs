@@ -27,12 +27,12 @@ namespace Pic3DExporter {
 
 			// copy files
 			var executablePath = System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location); 
-			var source = System.IO.Path.Combine(executablePath, @"WebGL\WebGL_JS\"); 
-			var destination = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(inputFile),@"WebGL_JS\");
+			var source = System.IO.Path.Combine(executablePath, "WebGL", "WebGL_JS"); 
+			var destination = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(inputFile), "WebGL_JS");
 			Helpers.DirectoryCopy(source, destination, true);
 
 			// read template file
-			var templatePath = System.IO.Path.Combine(executablePath, @"WebGL\" + Pic3DExporter.Properties.Settings.Default.AdvertisingApplication + ".html");
+			var templatePath = System.IO.Path.Combine(executablePath, "WebGL", Pic3DExporter.Properties.Settings.Default.AdvertisingApplication + ".html");
 			var filePath = System.IO.Path.ChangeExtension(inputFile, @"html");
 			
 			Helpers.TryAndDeleteFile(filePath);
