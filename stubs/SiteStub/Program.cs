@@ -37,7 +37,10 @@ namespace SiteStub
 			builder.Logging.ClearProviders();
 			builder.WebHost.UseUrls("http://127.0.0.1:" + port);
 			WebApplication app = builder.Build();
-			app.MapPost("/{site:regex(^(sketchfab|augment|klee3d)$)}/models", (string site, HttpRequest request) => Upload(site, request, folder));
+			foreach (string site in new[] { "sketchfab", "augment", "klee3d" })
+			{
+				app.MapPost("/" + site + "/models", (HttpRequest request) => Upload(site, request, folder));
+			}
 			app.StartAsync().Wait();
 			return app;
 		}
