@@ -81,7 +81,7 @@ namespace Pic3DExporter {
 					StartInfo = new ProcessStartInfo
 					{
 						FileName = Helpers.ChromeExePath,
-						Arguments = String.Format(" --chrome-frame --allow-file-access-from-files --app=\"{0}\"", filePath),
+						Arguments = String.Format(" --chrome-frame --allow-file-access-from-files --app=\"{0}\"", new Uri(filePath).AbsoluteUri),
 						UseShellExecute = false,
 					}
 				};
