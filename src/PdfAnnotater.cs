@@ -84,7 +84,7 @@ namespace Pic3DExporter
 			// the 3D annotation
 			PdfDictionary annot = NewObject(doc, "/Type", new PdfName("/Annot"), "/Subtype", new PdfName("/3D"),
 				"/Rect", Numbers(doc, new[] { x, y, x + width, y + height }), "/Contents", new PdfString(comment ?? string.Empty),
-				"/F", new PdfInteger(4), "/P", page, "/3DD", stream, "/3DV", new PdfName("/D"),
+				"/F", new PdfInteger(4), "/P", page, "/3DD", stream, "/3DV", new PdfInteger(0),
 				"/3DA", Dictionary(doc, "/A", new PdfName(autoplay ? "/PO" : "/XA"), "/D", new PdfName("/PC"), "/TB", new PdfBoolean(showToolBar), "/NP", new PdfBoolean(false)));
 			PdfArray annots = page.Elements.GetArray("/Annots");
 			if (annots == null)

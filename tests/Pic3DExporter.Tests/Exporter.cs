@@ -22,6 +22,7 @@ namespace Pic3DExporter.Tests
 			return $"<PathItem pathID=\"{id}\" path=\"{path}\" type=\"{type}\" />";
 		}
 
+		// inputs and outputs: path ids separated by spaces; an id ending in ! is deleted after use
 		public static string Task(string type, string id, string inputs, string outputs, string content = "", string dependencies = null)
 		{
 			string Refs(string ids) => string.Concat((ids ?? "").Split(' ', StringSplitOptions.RemoveEmptyEntries).Select(r => r.EndsWith("!")
