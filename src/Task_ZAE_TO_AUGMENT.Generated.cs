@@ -70,8 +70,9 @@ namespace Pic3DExporter {
 					Console.WriteLine("#######################################################################");
 					System.Diagnostics.Process.Start(new ProcessStartInfo("http://agmt.it/" + guid.ToString()) { UseShellExecute = true });
 				}
+				return true;
 			}
-			return true;
+			return false;
 		}
 		
 		public AugmentParameters augmentParameters {

@@ -92,6 +92,7 @@ namespace Pic3DExporter.Tests
 		{
 			Assert.Equal(1, Upload("Task_ZIP_TO_SKETCHFAB", "<sketchfabParameters token=\"\" modelName=\"Chair\" />", "model.zip").exitCode);
 			Assert.Equal(1, Upload("Task_ZIP_TO_KLEE3D", "<Klee3dParameters login=\"ann\" />", "model.zip").exitCode);
+			Assert.Equal(1, Upload("Task_ZAE_TO_AUGMENT", "<augmentParameters userID=\"ann\" modelDimensions=\"1 1 1\" />", "model.zae").exitCode);
 			Assert.False(Directory.Exists(_uploads));
 
 			TcpListener closed = new TcpListener(IPAddress.Loopback, 0);
