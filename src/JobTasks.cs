@@ -127,26 +127,25 @@ namespace Pic3DExporter
 				{
 					job.IncrementSkipped();
 					trs.status = taskStatus.SKIPPED;
-					return false;
 				}
 			}
 			catch (Exception e)
 			{
 				Console.WriteLine(e.ToString());
-				job.IncrementFailure();
-				return false;
+				trs.status = taskStatus.FAILED;
+				b_success = false;
 			}
 
 			if (b_success)
 			{
 				job.IncrementSuccess();
 			}
-			else
+			else if (trs.status == taskStatus.FAILED)
 			{
 				job.IncrementFailure();
 			}
 			trs.timeEnd = DateTime.Now;
-			jobResults.Results = new TaskRes[] { trs};
+			jobResults.Results = (jobResults.Results ?? new TaskRes[0]).Append(trs).ToArray();
 			return b_success;
 		}
 
