@@ -382,7 +382,6 @@ namespace Pic3DExporter
 		{
 			string sInputA = job.PathString(Inputs[0].pathID);
 			string sOutputA = job.PathString(Outputs[0].pathID);
-			string materialReplacerPath = Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location);
 			string argument = "-i \"" + sInputA + "\" -o \"" + sOutputA + "\"";
 
 			return Helpers.ExecuteLocal("PicMaterialReplacer.exe", argument, job.Verbose);
@@ -470,8 +469,6 @@ namespace Pic3DExporter
 			string input = job.PathString(Inputs[0].pathID);
 			string output = job.PathString(Outputs[0].pathID);
 
-			string sResDir = Path.Combine(Path.GetDirectoryName(output), Path.GetFileNameWithoutExtension(output));
-			string pic3DTransformPath = Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location);
 			int size = TextureParameters.textureSize;
 			int quality = TextureParameters.textureQuality;
 			string format = TextureParameters.textureFormat.ToString();
@@ -630,15 +627,12 @@ namespace Pic3DExporter
 			int qualitiesShaderQuality = this.Parameters.Qualities.shaderQuality;
 			int texturesTextureSize = this.Parameters.Textures.size;
 
-			long tempFreezedAtStep = this.freezedAtStep;
-			float tempDuration = this.duration;
-
 			string args = "-i \"" + input +
 				"\" -a \"" + this.assemblyId.ToString() +
 				"\" -o \"" + output +
 				"\" -t \"" + texturesTextureSize.ToString() +
-				"\" -f \"" + tempFreezedAtStep.ToString(System.Globalization.NumberFormatInfo.InvariantInfo) +
-				"\" -d \"" + tempDuration.ToString(System.Globalization.NumberFormatInfo.InvariantInfo) +
+				"\" -f \"" + this.freezedAtStep.ToString(System.Globalization.NumberFormatInfo.InvariantInfo) +
+				"\" -d \"" + this.duration.ToString(System.Globalization.NumberFormatInfo.InvariantInfo) +
 				"\"";
 
 			return Helpers.ExecuteLocal("Pic3DTransform.exe",args,job.Verbose);
@@ -784,15 +778,13 @@ namespace Pic3DExporter
 			string fileOutput = job.PathString(Outputs[0].pathID);
 
 			int textureSize = this.Parameters.Textures.size;
-			long tempFreezedAtStep = this.freezedAtStep;
-			float tempDuration = this.duration;
 
 			string argsToPDF3D = " --input \"" + fileInput +
 				"\" --output \"" + fileOutput +
 				"\" --assembly \"" + this.assemblyId.ToString() +
 				"\" --texture \"" + textureSize.ToString() +
-				"\" --freeze \"" + tempFreezedAtStep.ToString(System.Globalization.NumberFormatInfo.InvariantInfo) +
-				"\" --duration \"" + tempDuration.ToString(System.Globalization.NumberFormatInfo.InvariantInfo) +
+				"\" --freeze \"" + this.freezedAtStep.ToString(System.Globalization.NumberFormatInfo.InvariantInfo) +
+				"\" --duration \"" + this.duration.ToString(System.Globalization.NumberFormatInfo.InvariantInfo) +
 				"\"" + (this.nearFarPlane != null ? (" --nearFarPlane \"" + FloatArrayToString(this.nearFarPlane) + "\"") : "") +
 				(this.bgColor != null ? (" --bgColor \"" + FloatArrayToString(this.bgColor) + "\"") : "") +
 				(this.camPosition != null ? (" --camPosition \"" + FloatArrayToString(this.camPosition) +
