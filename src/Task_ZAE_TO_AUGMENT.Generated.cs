@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.CodeDom.Compiler;
 using System.Xml.Serialization;
 using System.Xml.Schema;
-using System.Globalization;
 
 namespace Pic3DExporter {
 	[GeneratedCodeAttribute("xsd", "4.8.3928.0")]
@@ -36,9 +35,6 @@ namespace Pic3DExporter {
 			if (!Helpers.IsWebReachable)
 				throw new Exception(string.Format("{0} seems unreachable from your computer!", "http://www.augmentedev.com/"));
 
-			NumberFormatInfo nfi = new NumberFormatInfo();
-			nfi.NumberDecimalSeparator = ".";
-			
 			// login
 			var username = augmentParameters.userID;
 			var password = augmentParameters.userPassword;
@@ -68,7 +64,7 @@ namespace Pic3DExporter {
 					Console.WriteLine("Use the following persistent URL to share with collaborators/customers: ");
 					Console.WriteLine(viewerUrl);
 					Console.WriteLine("#######################################################################");
-					System.Diagnostics.Process.Start(new ProcessStartInfo("http://agmt.it/" + guid.ToString()) { UseShellExecute = true });
+					System.Diagnostics.Process.Start(new ProcessStartInfo(viewerUrl) { UseShellExecute = true });
 				}
 				return true;
 			}
