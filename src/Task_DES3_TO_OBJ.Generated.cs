@@ -57,7 +57,7 @@ namespace Pic3DExporter {
 		}
 		
 		public Task_DES3_TO_OBJ() {
-			this.defaultTimeField = ((float)(1));
+			this.defaultTimeField = 1F;
 			this.freezedAtStepField = -1;
 		}
 		
